@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns two extra balls beside the controlled ball and gives each the same launch force.
+/// </summary>
+public class SpritBall : MonoBehaviour
+{
+    private const float SPRIT_BALL_SPACE = 1.5f;
+    [SerializeField] private BallController ballController;
+    private GameObject controllBallObj;
+    [SerializeField] GameObject mainBall;
+    [SerializeField] GameObject BallPrefab;
+
+    private void Start()
+    {
+        controllBallObj = ballController.selectedBallObj;
+    }
+
+    private void Update()
+    {
+        // Re-read every frame so the split always starts from the ball currently selected.
+        controllBallObj = ballController.selectedBallObj;
+        
+    }
+
+    public void SetSprit()
+    {
+        Vector3 launchForce = ballController.GetForce(); 
+        Vector3 createPosition = controllBallObj.transform.position;
+        float space = SPRIT_BALL_SPACE;
+        
+        // The first ball goes 1.5 units toward +x from the controlled ball.
+        createPosition.x += space;
+        GameObject leftBall = Instantiate(BallPrefab);
+        Transform leftBallTransform = leftBall.GetComponent<Transform>();
+        leftBallTransform.position = createPosition;
+
+        // Subtract twice the spacing to land 1.5 units toward -x, mirroring the first ball (x+1.5,
+        // then x-1.5).
+        createPosition.x -= space + space;
+        GameObject rightBall = Instantiate(BallPrefab);
+        Transform rightBallTransform = rightBall.GetComponent<Transform>();
+        rightBallTransform.position = createPosition;
+
+        leftBall.GetComponent<Rigidbody>().AddForce(launchForce);
+        rightBall.GetComponent<Rigidbody>().AddForce(launchForce);
+        
+        // Register both new balls with the controller so it tracks them like the main ball.
+        ballController.AddBall(leftBall);
+        ballController.AddBall(rightBall);
+
+    }
+}
