@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UserInfomationViewer : MonoBehaviour
+{
+    public void Open()
+    {
+        gameObject.SetActive(true);
+    }
+}
