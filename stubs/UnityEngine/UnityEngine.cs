@@ -111,8 +111,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-
         internal Component Clone() => (Component)MemberwiseClone();
     }
 
