@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class VectorSaver : MonoBehaviour
 {
-    private int SAVE_MAX_FRAME = 180;
-    private Vector3[] positionList = new Vector3[180];
+    private const int SAVE_MAX_FRAME = 180;
+    private Vector3[] positionList = new Vector3[SAVE_MAX_FRAME];
     private int saveFrame = 0;
 
     private void Start()
