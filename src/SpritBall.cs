@@ -27,20 +27,17 @@ public class SpritBall : MonoBehaviour
     {
         Vector3 launchForce = ballController.GetForce(); 
         Vector3 createPosition = controllBallObj.transform.position;
-        float space = SPRIT_BALL_SPACE;
         
         // The first ball goes 1.5 units toward +x from the controlled ball.
-        createPosition.x += space;
+        createPosition.x += SPRIT_BALL_SPACE;
         GameObject leftBall = Instantiate(BallPrefab);
-        Transform leftBallTransform = leftBall.GetComponent<Transform>();
-        leftBallTransform.position = createPosition;
+        leftBall.transform.position = createPosition;
 
         // Subtract twice the spacing to land 1.5 units toward -x, mirroring the first ball (x+1.5,
         // then x-1.5).
-        createPosition.x -= space + space;
+        createPosition.x -= 2 * SPRIT_BALL_SPACE;
         GameObject rightBall = Instantiate(BallPrefab);
-        Transform rightBallTransform = rightBall.GetComponent<Transform>();
-        rightBallTransform.position = createPosition;
+        rightBall.transform.position = createPosition;
 
         leftBall.GetComponent<Rigidbody>().AddForce(launchForce);
         rightBall.GetComponent<Rigidbody>().AddForce(launchForce);
