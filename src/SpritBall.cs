@@ -30,21 +30,21 @@ public class SpritBall : MonoBehaviour
         
         // The first ball goes 1.5 units toward +x from the controlled ball.
         createPosition.x += SPRIT_BALL_SPACE;
-        GameObject leftBall = Instantiate(BallPrefab);
-        leftBall.transform.position = createPosition;
+        GameObject rightBall = Instantiate(BallPrefab);
+        rightBall.transform.position = createPosition;
 
         // Subtract twice the spacing to land 1.5 units toward -x, mirroring the first ball (x+1.5,
         // then x-1.5).
         createPosition.x -= 2 * SPRIT_BALL_SPACE;
-        GameObject rightBall = Instantiate(BallPrefab);
-        rightBall.transform.position = createPosition;
+        GameObject leftBall = Instantiate(BallPrefab);
+        leftBall.transform.position = createPosition;
 
-        leftBall.GetComponent<Rigidbody>().AddForce(launchForce);
         rightBall.GetComponent<Rigidbody>().AddForce(launchForce);
+        leftBall.GetComponent<Rigidbody>().AddForce(launchForce);
         
         // Register both new balls with the controller so it tracks them like the main ball.
-        ballController.AddBall(leftBall);
         ballController.AddBall(rightBall);
+        ballController.AddBall(leftBall);
 
     }
 }
