@@ -11,7 +11,7 @@ public class TouchEffect : MonoBehaviour
 
     private void Update()
     {
-        Demo();
+        InstanceVFXOnTouch();
     }
 
 
@@ -26,7 +26,7 @@ public class TouchEffect : MonoBehaviour
     /// <summary>
     /// Spawns the effect while the mouse is held on desktop, or while any touch is down on mobile.
     /// </summary>
-    private void Demo()
+    private void InstanceVFXOnTouch()
     {     
         if (!Application.isMobilePlatform)
         {
