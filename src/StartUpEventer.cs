@@ -11,7 +11,7 @@ public class StartUpEventer : MonoBehaviour
     [SerializeField] private UserInfomationViewer infoView;
     [SerializeField] private BallController ballController;
      
-    private float frame = 0;
+    private float progress = 0;
       
     private void Start()
     {
@@ -23,10 +23,10 @@ public class StartUpEventer : MonoBehaviour
     {
         
         // At 0.4 per second, the fly-in reaches the end position after about 2.5 seconds.
-        frame += Time.deltaTime * 0.4f;
-        mainCamera.transform.position = Vector3.Lerp(startPosition, endPosition, frame);
+        progress += Time.deltaTime * 0.4f;
+        mainCamera.transform.position = Vector3.Lerp(startPosition, endPosition, progress);
 
-        if(frame >= 1)
+        if(progress >= 1)
         {
             infoView.Open();
             Destroy(gameObject);
