@@ -102,13 +102,13 @@ public class UIController : MonoBehaviour
     /// </summary>
     public void ShowScore()
     {
-        string temp = "";
+        string result = "";
         for (int i = 0; i < gameParameter.GameRound; i++)
         {
-            temp += "Round" + (i + 1) + "  : " + gameParameter.ScoreBoard[i];
-            temp += "\n";
+            result += "Round" + (i + 1) + "  : " + gameParameter.ScoreBoard[i];
+            result += "\n";
         }
-        ShowResult(temp, "AllScore : " + gameParameter.UserScore, true);
+        ShowResult(result, "AllScore : " + gameParameter.UserScore, true);
     }
     /// <summary>
     /// Same listing as ShowScore, but toggles the result view instead of opening it, so a second
@@ -116,14 +116,14 @@ public class UIController : MonoBehaviour
     /// </summary>
     public void ShowScorePlayingGame()
     {
-        string temp = "";
+        string result = "";
         for (int i = 0; i < gameParameter.GameRound; i++)
         {
-            temp += "Round" + (i + 1) + "  : " + gameParameter.ScoreBoard[i];
-            temp += "\n";
+            result += "Round" + (i + 1) + "  : " + gameParameter.ScoreBoard[i];
+            result += "\n";
         }
         resultView.Switch();
-        resultView.Write(temp, "AllScore : " + gameParameter.UserScore);
+        resultView.Write(result, "AllScore : " + gameParameter.UserScore);
        
     }
 
